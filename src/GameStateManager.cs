@@ -1,0 +1,4 @@
+public class GameStateManager {
+
+	public static string Username = string.Empty;
+}

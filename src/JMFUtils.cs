@@ -1,0 +1,7 @@
+/// <summary>
+/// Board helpers; gm is the board's GameManager.
+/// </summary>
+public class JMFUtils {
+
+	public static GameManager gm;
+}

@@ -1,0 +1,4 @@
+public class LcAnim {
+
+	public static bool IsFBscoreBeated;
+}

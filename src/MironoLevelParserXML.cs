@@ -1,0 +1,4 @@
+public class MironoLevelParserXML {
+
+	public static int currentLevel;
+}
