@@ -85,8 +85,16 @@ public class GSConfig : MonoBehaviour {
 	void Update () 
 	{}
 	
+	void OnEnable()
+	{
+		Prime31.PlayGameServices.authenticationSucceededEvent += authenticationSucceededEvent;
+		Prime31.PlayGameServices.authenticationFailedEvent += HandleAuthenticationFailedEvent;
+	}
+	
 	void OnDisable()
 	{
+		Prime31.PlayGameServices.authenticationSucceededEvent -= authenticationSucceededEvent;
+		Prime31.PlayGameServices.authenticationFailedEvent -= HandleAuthenticationFailedEvent;
 	}
 	
 	/// <summary>

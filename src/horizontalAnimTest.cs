@@ -20,7 +20,7 @@ public class horizontalAnimTest : MonoBehaviour
 		animate();
 	}
 	
-	void OnDisble()
+	void OnDisable()
 	{
 		init ();
 	}
