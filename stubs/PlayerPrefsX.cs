@@ -18,9 +18,8 @@ public class PlayerPrefsX
 		return PlayerPrefs.HasKey(key) ? GetIntArray(key) : Enumerable.Repeat(defaultValue, defaultSize).ToArray();
 	}
 
-	public static bool SetIntArray(string key, int[] intArray)
+	public static void SetIntArray(string key, int[] intArray)
 	{
 		PlayerPrefs.SetString(key, string.Join(",", intArray));
-		return true;
 	}
 }

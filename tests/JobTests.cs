@@ -34,11 +34,7 @@ public class JobTests : SceneTest
 	[Fact]
 	public void J02_ClosePopup()
 	{
-		Add<ExitPage>("ExitPage").InvitePanel = Add<Renderer>("Invite").gameObject;
-		Add<TargetBoard>("TargetBoard").BlackImage = Add<Renderer>("Black").gameObject;
-		ClosePopup close = Add<ClosePopup>("Close");
-		close.Popup = Add<Renderer>("Popup").gameObject;
-		close.ScrollCamera = Add<Camera>("ScrollCamera").gameObject;
+		ClosePopup close = Close();
 		FBMainMenu.IsFBPopupOpened = true;
 		Wake();
 		Engine.Tap(close.gameObject);

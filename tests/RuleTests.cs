@@ -102,12 +102,8 @@ public class RuleTests : SceneTest
 	[Fact]
 	public void ClosePopupLeavesAnOpenBoardAndDestroysARequestPopup()
 	{
-		Add<ExitPage>("ExitPage").InvitePanel = Add<Renderer>("Invite").gameObject;
-		Add<TargetBoard>("TargetBoard").BlackImage = Add<Renderer>("Black").gameObject;
 		GameObject board = Add<Renderer>("Board1").gameObject;
-		ClosePopup close = Add<ClosePopup>("Close");
-		close.Popup = Add<Renderer>("Popup").gameObject;
-		close.ScrollCamera = Add<Camera>("ScrollCamera").gameObject;
+		ClosePopup close = Close();
 		close.IsRequestPopup = true;
 		Wake();
 		close.HidePopup();

@@ -61,6 +61,17 @@ public abstract class SceneTest
 		return label.GetComponent<TextMesh>().text;
 	}
 
+	/// <summary>A popup's close button with the invite page and backdrop that it hides.</summary>
+	protected ClosePopup Close()
+	{
+		Add<ExitPage>("ExitPage").InvitePanel = Add<Renderer>("Invite").gameObject;
+		Add<TargetBoard>("TargetBoard").BlackImage = Add<Renderer>("Black").gameObject;
+		ClosePopup close = Add<ClosePopup>("Close");
+		close.Popup = Add<Renderer>("Popup").gameObject;
+		close.ScrollCamera = Add<Camera>("ScrollCamera").gameObject;
+		return close;
+	}
+
 	/// <summary>The spin wheel popup as the menu scene holds it, woken.</summary>
 	protected Spinit SpinWheel()
 	{
