@@ -294,6 +294,9 @@ public class SliderControlHorizontal : MonoBehaviour
             }
             this.resultIndex++;
         }
+        // Fewer users than totalButtons leave no tiles for the rest, so the press loop and the
+        // scroll limits count only the tiles created.
+        this.totalButtons = this.resultIndex;
         this.itemsCreated = true;
         this.ScrollerCollider.gameObject.SetActive(true);
         // The strip may move left by one gap per tile beyond three. Gap 4 with 5 tiles gives min

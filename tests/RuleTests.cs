@@ -64,6 +64,7 @@ public class RuleTests : SceneTest
 	{
 		FB.IsLoggedIn = true;
 		SliderControlHorizontal strip = Strip(User("Ann", 10, "f1"), User("Ann again", 20, "f1"), User("Ben", 30, "f2"));
+		strip.totalButtons = 4;
 		strip.createStoredLevels();
 		Assert.Equal(2, strip.totalButtons);
 		Assert.Equal(new[] { "10", "30" }, strip.GetComponentsInChildren<LevelTile>().Select(t => t._score.text));
