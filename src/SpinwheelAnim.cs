@@ -25,10 +25,10 @@ public class SpinWheelAnim : MonoBehaviour {
 	}
 	
 	public void HideSpinWheel(){
-		iTween.MoveTo( gameObject, iTween.Hash("y", 12, "time", 1, "delay", 0.4, "easetype", "easeOutBack", "islocal", true));
-		// Only this tween carries the onComplete, so AfterAnim runs once, about 1.1 s in, not once
-		// per tween.
-		iTween.ScaleTo(SpinBtn, iTween.Hash("x", 0, "y", 0, "z", 0, "time", 1, "delay", 0.1, "easetype", "easeOutBack", "islocal", true, "onComplete", "AfterAnim", "onCompleteTarget", gameObject));  
+		// Only this tween carries the onComplete, so AfterAnim runs once, about 1.4 s in when the
+		// slide, the last hide tween, ends, not once per tween.
+		iTween.MoveTo( gameObject, iTween.Hash("y", 12, "time", 1, "delay", 0.4, "easetype", "easeOutBack", "islocal", true, "onComplete", "AfterAnim", "onCompleteTarget", gameObject));
+		iTween.ScaleTo(SpinBtn, iTween.Hash("x", 0, "y", 0, "z", 0, "time", 1, "delay", 0.1, "easetype", "easeOutBack", "islocal", true));  
 		iTween.ScaleTo(CloseBtn, iTween.Hash("x", 0, "y", 0, "z", 0, "time", 1, "delay", 0.15, "easetype", "easeOutBack", "islocal", true));
 		iTween.FadeTo(SpinBtn, iTween.Hash("alpha", 0, "time", 1, "delay", 0.2, "easetype", "easeOutBack", "islocal", true));
 		iTween.FadeTo(CloseBtn, iTween.Hash("alpha", 0, "time", 1, "delay", 0.25, "easetype", "easeOutBack", "islocal", true));
@@ -36,7 +36,7 @@ public class SpinWheelAnim : MonoBehaviour {
 	
 	/// <summary>
 	/// Runs after the hide tweens, so the backdrop goes away and the popup is deactivated only when
-	/// the button has shrunk.
+	/// it has slid out.
 	/// </summary>
 	void AfterAnim (){
 		TargetBoard.obj.HideBlackImage();

@@ -242,13 +242,14 @@ public class JobTests : SceneTest
 		Assert.Equal(1, popup.CloseBtn.transform.localScale.x);
 		Assert.Equal(1, popup.SpinBtn.GetComponent<Renderer>().material.color.a);
 		popup.HideSpinWheel();
-		Engine.Frames(1.05f);
+		Engine.Frames(1.35f);
 		Assert.True(popup.gameObject.activeSelf);
 		Assert.InRange(popup.transform.localPosition.y, 6, 12);
 		Engine.Frames(0.1f);
 		Assert.False(TargetBoard.obj.BlackImage.activeSelf || popup.gameObject.activeSelf);
+		Assert.Equal(12, popup.transform.localPosition.y, 4);
 		Assert.Equal(0, popup.SpinBtn.transform.localScale.x);
-		Assert.InRange(popup.CloseBtn.GetComponent<Renderer>().material.color.a, 0, 0.2f);
+		Assert.Equal(0, popup.CloseBtn.GetComponent<Renderer>().material.color.a);
 	}
 
 	[Fact]
