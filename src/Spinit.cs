@@ -46,7 +46,7 @@ public class Spinit : MonoBehaviour {
 		PlayerPrefs.GetInt ("SpinCount", spincount);
 		speed = 0.005f + Random.Range(4f, 8f);
 		
-		SpinWheel.transform.rotation = new Quaternion(0, 0, 0, 0);
+		SpinWheel.transform.rotation = Quaternion.identity;
 		
 		// A saved SpinCount of 0 or less means no spin has been paid yet, so the first spin shows
 		// as Free.

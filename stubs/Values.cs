@@ -45,6 +45,7 @@ namespace UnityEngine
 		public float y;
 		public float z;
 		public float w;
+		public static Quaternion identity = new Quaternion(0, 0, 0, 1);
 
 		public Quaternion(float x, float y, float z, float w)
 		{
