@@ -180,7 +180,6 @@ public class SliderControlHorizontal : MonoBehaviour
             }
             if (Input.GetMouseButtonDown(0))
             {
-                float num2 = Input.mousePosition.y / ((float) Screen.height);
                 // Only a hit on a collider tagged "ParseProfile" starts a drag. A tile can still
                 // register a click through its screen rect.
                 if (Physics.Raycast(this.ray, out this.hit) && (this.hit.collider.tag == "ParseProfile"))
@@ -188,17 +187,17 @@ public class SliderControlHorizontal : MonoBehaviour
                     this.mousedown = true;
                     this.inix = Input.mousePosition.x;
                 }
-                int num3 = 1;
-                while (num3 < (this.totalButtons + 1))
+                int index = 1;
+                while (index < (this.totalButtons + 1))
                 {
                     // Expects totalButtons entries in itemArray, each with a GUITexture. If rects
                     // overlap, the last matching tile wins.
-                    if (this.itemArray[num3 - 1].GetComponent<GUITexture>().GetScreenRect().Contains(Input.mousePosition))
+                    if (this.itemArray[index - 1].GetComponent<GUITexture>().GetScreenRect().Contains(Input.mousePosition))
                     {
-                        this.clickedon = "Button" + num3;
+                        this.clickedon = "Button" + index;
                         this.directclick = true;
                     }
-                    num3++;
+                    index++;
                 }
             }
         }
@@ -224,70 +223,70 @@ public class SliderControlHorizontal : MonoBehaviour
         foreach (ParseUser user in this.usersList)
         {
             // The score key is "level" followed by levelNumber, e.g. "level7".
-            int num = user.Get<int>("level" + this.levelNumber);
-            string str = " ";
+            int score = user.Get<int>("level" + this.levelNumber);
+            string displayName = " ";
             if (user.ContainsKey("myname"))
             {
-                str = user.Get<string>("myname");
+                displayName = user.Get<string>("myname");
             }
-            string item = string.Empty;
-            int id = 0;
+            string fbUserId = string.Empty;
+            int randomPick = 0;
             if (FB.IsLoggedIn)
             {
-                item = user.Get<string>("FBUserID");
-                if (item == FB.UserId)
+                fbUserId = user.Get<string>("FBUserID");
+                if (fbUserId == FB.UserId)
                 {
-                    str = GameStateManager.Username;
+                    displayName = GameStateManager.Username;
                 }
             }
             if (FB.IsLoggedIn)
             {
                 // A repeated Facebook ID is skipped and lowers totalButtons, so the scroll limits
                 // match the tiles actually created.
-                if (this.displayedIds.Contains(item))
+                if (this.displayedIds.Contains(fbUserId))
                 {
                     this.totalButtons--;
                     continue;
                 }
-                this.displayedIds.Add(item);
+                this.displayedIds.Add(fbUserId);
             }
             // A friend counts as beaten when this score is at least the old best and the friend's
             // score lies strictly between the two. The player's own record is excluded. With best
             // 100 and score 250, a friend on 180 qualifies, but not one on 100 or 250.
-            if (((CurrentPlayerLevelScore >= CurrentPlayerLevelBestScore) && (num < CurrentPlayerLevelScore)) && ((num > CurrentPlayerLevelBestScore) && ((beatedPersonName == string.Empty) && (FB.UserId != item))))
+            if (((CurrentPlayerLevelScore >= CurrentPlayerLevelBestScore) && (score < CurrentPlayerLevelScore)) && ((score > CurrentPlayerLevelBestScore) && ((beatedPersonName == string.Empty) && (FB.UserId != fbUserId))))
             {
-                beatedPersonName = str;
-                beatedScore = num.ToString();
-                beatedPic = FBMainMenu.Instance.GetProfilePic(item);
-                beatedPersonFbId = item;
+                beatedPersonName = displayName;
+                beatedScore = score.ToString();
+                beatedPic = FBMainMenu.Instance.GetProfilePic(fbUserId);
+                beatedPersonFbId = fbUserId;
                 if (user.ContainsKey("pnid"))
                 {
                     beatedPushtoken = user.Get<string>("pnid");
                 }
-                beatedPicurl = Util.GetPictureURL(item, null, null, null);
+                beatedPicurl = Util.GetPictureURL(fbUserId, null, null, null);
                 LcAnim.IsFBscoreBeated = true;
             }
             this.itemArray[this.resultIndex] = UnityEngine.Object.Instantiate(this.refObj) as GameObject;
             this.itemArray[this.resultIndex].transform.parent = this.sliderpage.transform;
             // Tiles are gapBetween apart. With gap 4, tiles 0, 1 and 2 sit at x 0.2, 4.2 and 8.2.
-            this.itemArray[this.resultIndex].transform.localPosition = new Vector3((((float) this.resultIndex) + 0.3f) * this.gapBetween - 1f, 0.42f, 0f);
+            this.itemArray[this.resultIndex].transform.localPosition = new Vector3((this.resultIndex + 0.3f) * this.gapBetween - 1f, 0.42f, 0f);
             this.itemArray[this.resultIndex].name = "Button" + this.resultIndex;
-            if (str != string.Empty)
+            if (displayName != string.Empty)
             {
                 // Names are cut to their first six characters.
-                this.itemArray[this.resultIndex].GetComponent<LevelTile>()._name.text = (str.Length >= 6) ? str.Substring(0, 6) : str;
+                this.itemArray[this.resultIndex].GetComponent<LevelTile>()._name.text = (displayName.Length >= 6) ? displayName.Substring(0, 6) : displayName;
             }
-            this.itemArray[this.resultIndex].GetComponent<LevelTile>()._score.text = string.Empty + num;
+            this.itemArray[this.resultIndex].GetComponent<LevelTile>()._score.text = string.Empty + score;
             if (FB.IsLoggedIn)
             {
-                this.itemArray[this.resultIndex].GetComponent<LevelTile>()._profilePic.material.mainTexture = FBMainMenu.Instance.GetProfilePic(item);
+                this.itemArray[this.resultIndex].GetComponent<LevelTile>()._profilePic.material.mainTexture = FBMainMenu.Instance.GetProfilePic(fbUserId);
             }
             else
             {
-                // Range with ints excludes the upper bound, so id is 0 or 1. Without a login,
-                // about half the tiles get RandomProfilePic as background.
-                id = UnityEngine.Random.Range(0, 2);
-                if (id == 1)
+                // Range with ints excludes the upper bound, so randomPick is 0 or 1.
+                // Without a login, about half the tiles get RandomProfilePic as background.
+                randomPick = UnityEngine.Random.Range(0, 2);
+                if (randomPick == 1)
                 {
                     this.itemArray[this.resultIndex].GetComponent<LevelTile>()._profilePicBG.material.mainTexture = this.RandomProfilePic;
                 }
