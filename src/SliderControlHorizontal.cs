@@ -298,11 +298,11 @@ public class SliderControlHorizontal : MonoBehaviour
         this.totalButtons = this.resultIndex;
         this.itemsCreated = true;
         this.ScrollerCollider.gameObject.SetActive(true);
-        // The strip may move left by one gap per tile beyond three. Gap 4 with 5 tiles gives min
-        // -4 and max 5. Below three tiles min equals max, so the strip does not scroll.
-        if (this.totalButtons >= 3)
+        // The strip may move left by one gap per tile beyond the tilesShowing (3) in view. Gap 4
+        // with 5 tiles gives min -4 and max 5. Below three tiles min equals max, so it does not scroll.
+        if (this.totalButtons >= this.tilesShowing)
         {
-            this.minXLimit = this.gapBetween - ((this.totalButtons - 3) * this.gapBetween);
+            this.minXLimit = this.gapBetween - ((this.totalButtons - this.tilesShowing) * this.gapBetween);
         }
         else
         {
