@@ -14,7 +14,7 @@ public class Spinit : MonoBehaviour {
 	/// <summary>
 	/// Wheel state: 0 speeding up, 1 slowing down, 2 stopped and ready for a tap.
 	/// </summary>
-	int rott=0;
+	int spinState=0;
 	//////
 	public static int spincount=0;
 	public static int betAmount=0;
@@ -58,7 +58,7 @@ public class Spinit : MonoBehaviour {
 		}
 		TotalMoney.GetComponent<TextMesh>().text= totalmoney.ToString();
 		GetNo.GetComponent<TextMesh>().text= "?";
-		rott=2;
+		spinState=2;
 	}
 
 	void OnEnable(){
@@ -76,7 +76,7 @@ public class Spinit : MonoBehaviour {
 		}
 			// Taps only count while the wheel is stopped; a tap during a spin only resets the
 			// labels.
-			if(rott==2){
+			if(spinState==2){
 				// With betAmount 0 (the free spin) this always passes and takes nothing.
 				if (totalmoney >= betAmount) {
 					totalmoney -= betAmount;
@@ -88,7 +88,7 @@ public class Spinit : MonoBehaviour {
 					PlayerPrefs.SetInt ("SpinCount", spincount);
 					BetAmount.GetComponent<TextMesh>().text= betAmount.ToString ();
 					speed = 1f+Random.Range(4f, 8f);
-					rott=0;
+					spinState=0;
 				} else {
 					print ("no moneyy  go to store pageee");
 				}
@@ -98,24 +98,24 @@ public class Spinit : MonoBehaviour {
 			GetCoins.GetComponent<TextMesh>().text= " ??";
 	}
 
-	int getangle(int rr) {
-		angll = 360/maxparts * rr ;
+	int getangle(int part) {
+		angle = 360/maxparts * part ;
 
-		return angll;
+		return angle;
 	}
 	
-	int getangle2(int tt) {
-		angll = 360/maxparts * (tt+1);
-		return angll;
+	int getangle2(int part) {
+		angle = 360/maxparts * (part+1);
+		return angle;
 	}
 	void changebet(){
 		raisemoney = true;
 	}
 	int anglemin;
 	int anglemax;
-	int angll=0;
+	int angle=0;
 	int partnum=0;
-	float multimoney = 0.0f;
+	float multiplier = 0.0f;
 
 	/// <summary>
 	/// Labels are redrawn every frame because a spin can change the SpinCount pref at any time.
@@ -136,45 +136,45 @@ public class Spinit : MonoBehaviour {
 				BetAmount.GetComponent<TextMesh>().text= betAmount.ToString ();	
 			}
 		}
-		if(rott==0){
+		if(spinState==0){
 			SpinWheel.transform.Rotate(0, 0 , -speed);
 			// Speeds up by 0.175 per frame until 14, then slows down by 0.0552 per frame; both are
 			// per frame, so how long a spin lasts depends on frame rate.
 			speed += 0.175f;
 			if(speed>=14f){
-				rott=1;
+				spinState=1;
 			}
 		}
 		
-		if(rott==1){
+		if(spinState==1){
 			SpinWheel.transform.Rotate(0, 0 , -speed);
 			speed-=0.0552f;
 			
 		}
 		
-		// Only runs once per stop because rott is set to 2 here.
-		if (speed <=0.0f && rott!=2) {
+		// Only runs once per stop because spinState is set to 2 here.
+		if (speed <=0.0f && spinState!=2) {
 			print ("kkkkkkkkkkkkkkk");
 			speed = 0.0f;	
-			rott=2;
+			spinState=2;
 			
 			if(spincount<=1 && betAmount!=0)
 				betAmount=minbetamt;
 			
 			
-			multimoney = Calc.obj.getvalues();
+			multiplier = Calc.obj.getvalues();
 			
 			
 			// The payout is cut to an int, so for example 5 × 1.5 = 7.5 adds 7 coins while the
 			// label shows 7.5.
-			totalmoney += (int)(betAmount * multimoney);
-			GetCoins.GetComponent<TextMesh>().text= " "+(betAmount*multimoney);
+			totalmoney += (int)(betAmount * multiplier);
+			GetCoins.GetComponent<TextMesh>().text= " "+(betAmount*multiplier);
 		
-			if(betAmount*multimoney == 0){
+			if(betAmount*multiplier == 0){
 				GetCoins.GetComponent<TextMesh>().text= "000";
 			}
 					
-			GetNo.GetComponent<TextMesh>().text = multimoney.ToString ();
+			GetNo.GetComponent<TextMesh>().text = multiplier.ToString ();
 			TotalMoney.GetComponent<TextMesh>().text= totalmoney.ToString();
 			
 			StoreManager.SaveCoins (totalmoney);
