@@ -62,28 +62,28 @@ public class PerabolicPath {
 			targetPos.z = -1;
 		}
 
-		int num = 12;
+		int divisions = 12;
 
 		pathList.Add (initialPos);
 		
 		if(!ChangeZ)
-			num = 2; 
+			divisions = 2; 
 
-		Vector3 tempV = Vector3.zero;
+		Vector3 bendPoint = Vector3.zero;
 		// The bend sits a twelfth of the way across, or halfway when ChangeZ is false.
-		tempV.x = (initialPos.x +  ((targetPos.x - initialPos.x)/ num));
+		bendPoint.x = (initialPos.x +  ((targetPos.x - initialPos.x)/ divisions));
 
-		float heightOffset = (targetPos.y  - initialPos.y) / num;
+		float heightOffset = (targetPos.y  - initialPos.y) / divisions;
 
 		// The dip is clamped to 0–1.5, so the curve drops below the start only when the target is
 		// higher. A rise of 6 over 12 steps dips 0.5.
 		heightOffset = Mathf.Clamp (heightOffset, 0.0f, 1.5f);
 
-		tempV.y = (initialPos.y - heightOffset);
+		bendPoint.y = (initialPos.y - heightOffset);
 
-		tempV.z =  Mathf.Min(initialPos.z,targetPos.z);
+		bendPoint.z =  Mathf.Min(initialPos.z,targetPos.z);
 
-		pathList.Add (tempV);
+		pathList.Add (bendPoint);
 
 
 		
