@@ -101,14 +101,14 @@ public class StoreManager: MonoBehaviour {
 	/// array as it is.
 	/// </summary>
 	public static int[] getBoosterArray(){
-		int[] gameobj= new int[0];
+		int[] boosters= new int[0];
 		if (!PlayerPrefs.HasKey(inboosterkey)) {
-			gameobj= new int[8]{2,1,0,0,2,2,2,0};
-			PlayerPrefsX.SetIntArray(inboosterkey,gameobj);
+			boosters= new int[8]{2,1,0,0,2,2,2,0};
+			PlayerPrefsX.SetIntArray(inboosterkey,boosters);
 		}else{
-			gameobj = PlayerPrefsX.GetIntArray (inboosterkey);
+			boosters = PlayerPrefsX.GetIntArray (inboosterkey);
 		}
-		return gameobj;
+		return boosters;
 	}
 	public static void saveBoosterArray(int[] arr){
 		PlayerPrefsX.SetIntArray(inboosterkey,arr);
