@@ -241,11 +241,10 @@ public class SliderControlHorizontal : MonoBehaviour
             }
             if (FB.IsLoggedIn)
             {
-                // A repeated Facebook ID is skipped and lowers totalButtons, so the scroll limits
-                // match the tiles actually created.
+                // A repeated Facebook ID is skipped; totalButtons is set from the tiles created
+                // after the loop.
                 if (this.displayedIds.Contains(fbUserId))
                 {
-                    this.totalButtons--;
                     continue;
                 }
                 this.displayedIds.Add(fbUserId);
@@ -299,7 +298,8 @@ public class SliderControlHorizontal : MonoBehaviour
         this.itemsCreated = true;
         this.ScrollerCollider.gameObject.SetActive(true);
         // The strip may move left by one gap per tile beyond the tilesShowing (3) in view. Gap 4
-        // with 5 tiles gives min -4 and max 5. Below three tiles min equals max, so it does not scroll.
+        // with 5 tiles gives min -4 and max 5. Below three tiles min equals max, so it does not
+        // scroll.
         if (this.totalButtons >= this.tilesShowing)
         {
             this.minXLimit = this.gapBetween - ((this.totalButtons - this.tilesShowing) * this.gapBetween);
